@@ -21,7 +21,7 @@ public class GameController : MonoBehaviour {
 		universe
 	}
 
-	private List<float> levelTimes;
+	private List<float> levelTimes = new List<float> ();
 	private float totalTime;
 
 	private string[] levelsEasy = { "E1", "E2", "E3"}; // 3 levels
@@ -155,7 +155,6 @@ public class GameController : MonoBehaviour {
 	* Helper to facilitate keeping track of level times and total time
 	*/
 	public void addTime(float levelTime){
-		// levelTimes is never created in this class, so this Add needs the list set up first.
 		levelTimes.Add (levelTime);
 		totalTime += levelTime;
 	}
