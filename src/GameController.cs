@@ -240,6 +240,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public void backToMenu(){
+		paused = false;
 		setGameState(5);
 		Application.LoadLevel ("Main Menu");
 	}
