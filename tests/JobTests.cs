@@ -143,7 +143,7 @@ public class JobTests {
 		Turned (Quaternion.Euler (0, 0, 17.5f), "Level Geometry");
 		Send ("calibrateButton", "Game UI");
 		Run (600);
-		Turned (Quaternion.identity, "Level Geometry");
+		Turned (Quaternion.Euler (0, 0, 0), "Level Geometry");
 	}
 
 	[Fact]

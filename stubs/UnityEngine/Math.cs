@@ -32,7 +32,7 @@ namespace UnityEngine {
 	public struct Quaternion {
 		public float x, y, z, w;
 
-		public static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
+		internal static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
 
 		public Quaternion (float x, float y, float z, float w) {
 			this.x = x; this.y = y; this.z = z; this.w = w;
@@ -92,7 +92,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public const float PI = MathF.PI;
-		public const float Deg2Rad = PI / 180;
+		internal const float Deg2Rad = PI / 180;
 
 		public static float Sin (float f) {
 			return MathF.Sin (f);

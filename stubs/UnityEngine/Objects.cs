@@ -9,7 +9,7 @@ using System.Reflection;
 namespace UnityEngine {
 
 	public class Object {
-		public virtual string name { get; set; }
+		public string name { get; set; }
 
 		// That object and its children survive a level load.
 		public static void DontDestroyOnLoad (Object target) {
@@ -31,7 +31,7 @@ namespace UnityEngine {
 			Engine.objects.Add (this);
 		}
 
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
@@ -58,10 +58,6 @@ namespace UnityEngine {
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		public bool CompareTag (string tag) {
-			return this.tag == tag;
-		}
-
 		// Calls the method of that name on every component, with the value where it takes one.
 		public void SendMessage (string methodName, object value = null) {
 			foreach (Component component in components.ToList ()) {
@@ -75,14 +71,12 @@ namespace UnityEngine {
 
 		public Transform transform { get { return gameObject.transform; } }
 
-		public override string name { get { return gameObject.name; } }
-
 		public T GetComponent<T> () {
 			return gameObject.GetComponent<T> ();
 		}
 
 		public bool CompareTag (string tag) {
-			return gameObject.CompareTag (tag);
+			return gameObject.tag == tag;
 		}
 
 		// Found by name, private or not, as the engine finds Start, Update and the rest.
@@ -100,7 +94,7 @@ namespace UnityEngine {
 		// World position and rotation; a parent's are not carried to its children.
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
-		public Transform parent { get; private set; }
+		internal Transform parent { get; private set; }
 		List<Transform> children = new List<Transform> ();
 
 		public void SetParent (Transform parent) {
