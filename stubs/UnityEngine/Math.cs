@@ -34,7 +34,7 @@ namespace UnityEngine {
 
 		internal static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
 
-		public Quaternion (float x, float y, float z, float w) {
+		internal Quaternion (float x, float y, float z, float w) {
 			this.x = x; this.y = y; this.z = z; this.w = w;
 		}
 
