@@ -14,9 +14,8 @@ public class PlayerController : MonoBehaviour {
 		gameOverlord = gameOL.transform;
 		GameObject startPos = GameObject.Find ("Start Point");
 		startPoint = startPos.transform;
-		// Gravity is recorded at spawn, so if the ball spawns while gravity is reversed, that
-		// reversed gravity becomes the one restored.
-		defaultGravity = Physics.gravity;
+		// Gravity is recorded at spawn, turned back down if the ball spawns while it is reversed.
+		defaultGravity = Physics.gravity.y > 0 ? -Physics.gravity : Physics.gravity;
 	}
 	
 	// Update is called once per frame

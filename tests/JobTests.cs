@@ -201,11 +201,14 @@ public class JobTests {
 	}
 
 	[Theory]
-	[InlineData (-60)]
-	[InlineData (60)]
-	public void BallOutResetsTheBallAndFadesItsOverlay (float y) {
+	[InlineData (-60, false)]
+	[InlineData (60, true)]
+	public void BallOutResetsTheBallAndFadesItsOverlay (float y, bool nextLevel) {
 		Play ();
 		Enter ("Reverse Gravity");
+		if (nextLevel) {
+			Enter ("Goal");
+		}
 		Enter ("Bounce Pad");
 		Find ("Player").transform.position = new Vector3 (1, y, 1);
 		Run (1);
