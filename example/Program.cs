@@ -24,7 +24,8 @@ static class Program {
 			}
 			switch (words[0]) {
 			case "wait":
-				for (int frame = 0; frame < Math.Round (float.Parse (words[1]) * 60) && !Engine.quit; frame++) {
+				double frames = Math.Round (float.Parse (words[1]) * 60);
+				for (int frame = 0; frame < frames && !Engine.quit; frame++) {
 					Engine.Frame ();
 				}
 				Console.WriteLine ($"{Application.loadedLevelName} at {Time.time:F2} s, time scale {Time.timeScale}, gravity {Physics.gravity}");
