@@ -7,10 +7,10 @@ public class GameUIController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject levelOL = GameObject.Find ("Game Controller");
-		gameOverlord = levelOL.transform;
-		GameObject levelOL2 = GameObject.Find ("Level Geometry");
-		levelOverlord = levelOL2.transform;
+		GameObject gameOL = GameObject.Find ("Game Controller");
+		gameOverlord = gameOL.transform;
+		GameObject levelOL = GameObject.Find ("Level Geometry");
+		levelOverlord = levelOL.transform;
 		// Recalibrate only matters for accelerometer input, so it is hidden off mobile. Find
 		// cannot see inactive objects, so the button must start active.
 		if(!Application.isMobilePlatform){
