@@ -25,7 +25,7 @@ public class PlayerController : MonoBehaviour {
 		Vector3 location = transform.position;
 		// Beyond 50 units either way counts as out, which also covers balls thrown upward under
 		// reversed gravity.
-		if (location.y < -50 || transform.position.y > 50) {
+		if (location.y < -50 || location.y > 50) {
 			AudioSource.PlayClipAtPoint(ballOut, Camera.main.transform.position);
 			gameOverlord.GetComponent<GameController>().BallOut ();
 			// Gravity is reset and velocity zeroed before moving the ball, so it does not keep
