@@ -65,8 +65,8 @@ public class LevelController : MonoBehaviour {
 	}
 
 	public void calibrate(){
-		calibrateX = Input.acceleration [0];
-		calibrateZ = Input.acceleration [2];
+		calibrateX = Input.acceleration.x;
+		calibrateZ = Input.acceleration.z;
 	}
 
 

@@ -15,10 +15,6 @@ namespace UnityEngine {
 			this.x = x; this.y = y; this.z = z;
 		}
 
-		public float this[int index] {
-			get { return index == 0 ? x : index == 1 ? y : z; }
-		}
-
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
